@@ -1,0 +1,60 @@
+using System.Drawing;
+using System.Xml.Serialization;
+
+namespace pelvimex.dvdcover.core
+{
+    /// <summary>
+    /// Part of a real cover that can hold a picture and reports picture changes.
+    /// </summary>
+    public class CoverPart : Part
+    {
+        public event System.EventHandler<PartImageChangedEventArgs> OnPartImageChanged;
+
+        private CoverImage mImage;
+
+        [XmlIgnore]
+        public CoverImage Image
+        {
+            get
+            {
+                return mImage;
+            }
+        }
+
+        /// <summary>
+        /// Should only be used to make deep copies
+        /// </summary>
+
+        public CoverPart(Part p) 
+            : base(p)
+        {
+            
+        }
+
+        #region operations
+        /// <summary>
+        /// Subscribes to the new image's changes; a previous image stays subscribed.
+        /// </summary>
+        public void Fill(CoverImage image)
+        {
+            mImage = image;
+            mImage.OnImageChanged +=OnImageChanged;
+            EventTrigger<PartImageChangedEventArgs>.Invoke(OnPartImageChanged, this, new PartImageChangedEventArgs(mImage));
+        }
+
+        private void OnImageChanged(object sender, ImageChangedEventArgs e)
+        {
+            EventTrigger<PartImageChangedEventArgs>.Invoke(OnPartImageChanged, this, new PartImageChangedEventArgs(mImage));
+        }
+
+        /// <summary>
+        /// Listeners get the old image before it is removed, so the args still carry it.
+        /// </summary>
+        public void Clear()
+        {
+            EventTrigger<PartImageChangedEventArgs>.Invoke(OnPartImageChanged, this, new PartImageChangedEventArgs(mImage)); 
+            mImage = null;
+        }
+        #endregion
+    }
+}
