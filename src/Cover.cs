@@ -17,12 +17,13 @@ namespace pelvimex.dvdcover.core
         #endregion
 
         /// <summary>
-        /// Cutting lines are not copied from the format.
+        /// Copies the format's parts as cover parts and takes the format's cutting lines.
         /// </summary>
         public Cover(Format format) 
             : base(format)
         {
             mFormat = format;
+            CuttingLines = new List<CuttingLine>(format.CuttingLines);
 
             foreach (KeyValuePair<string, Part> kvp in format.Parts)
             {

@@ -48,12 +48,12 @@ namespace pelvimex.dvdcover.core
         }
 
         /// <summary>
-        /// Listeners get the old image before it is removed, so the args still carry it.
+        /// Removes the image first, so listeners get args that carry no image.
         /// </summary>
         public void Clear()
         {
-            EventTrigger<PartImageChangedEventArgs>.Invoke(OnPartImageChanged, this, new PartImageChangedEventArgs(mImage)); 
             mImage = null;
+            EventTrigger<PartImageChangedEventArgs>.Invoke(OnPartImageChanged, this, new PartImageChangedEventArgs(mImage)); 
         }
         #endregion
     }

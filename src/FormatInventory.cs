@@ -46,7 +46,7 @@ namespace pelvimex.dvdcover.core
             {
                 foreach (Format f in this)
                 {
-                    container.Set(f);
+                    container.Store(f);
                 }
             }
             finally

@@ -17,11 +17,12 @@ namespace pelvimex.dvdcover.core.image
             destinationImage = new Bitmap(source.Height, source.Width);
 
             Graphics g = Graphics.FromImage(destinationImage);
-            g.TranslateTransform(source.Width / 2f, source.Height / 2f);
+            g.TranslateTransform(source.Height / 2f, source.Width / 2f);
             // The enum value gives the sign: 1 turns 90 degrees, -1 turns -90 degrees.
             g.RotateTransform(90f * (int)(direction));
             g.TranslateTransform(-source.Width / 2f, -source.Height / 2f);
             g.DrawImage(source, new Point(0, 0));
+            g.Dispose();
         }
 
         /// <summary>
@@ -103,6 +104,7 @@ namespace pelvimex.dvdcover.core.image
             Graphics g = Graphics.FromImage(destinationImage);
             g.InterpolationMode = InterpolationMode.Bilinear;
             g.DrawImage(sourceImage, new Rectangle(0, 0, newDimensions.Width, newDimensions.Height), srcRect, GraphicsUnit.Pixel);
+            g.Dispose();
             return destinationImage;
         }
     }
