@@ -127,18 +127,23 @@ namespace pelvimex.dvdcover.core.Tests
         {
             Bitmap turned;
             new ClockWise().Rotate(Quarters(40, 20), out turned);
-            Assert.Equal(new Size(20, 40), turned.Size);
-            AssertColour(Color.Blue, turned, 1, 1);
-            AssertColour(Color.Red, turned, 18, 1);
-            AssertColour(Color.Lime, turned, 18, 38);
-            AssertColour(Color.Yellow, turned, 1, 38);
+            AssertCorners(turned, Color.Blue, Color.Red, Color.Lime, Color.Yellow);
 
             new CounterClockWise().Rotate(Quarters(40, 20), out turned);
+            AssertCorners(turned, Color.Lime, Color.Yellow, Color.Blue, Color.Red);
+        }
+
+        /// <summary>
+        /// Checks a turned 40 x 20 picture: 20 x 40, with the given colours at its top-left,
+        /// top-right, bottom-right and bottom-left corners.
+        /// </summary>
+        private static void AssertCorners(Bitmap turned, Color topLeft, Color topRight, Color bottomRight, Color bottomLeft)
+        {
             Assert.Equal(new Size(20, 40), turned.Size);
-            AssertColour(Color.Lime, turned, 1, 1);
-            AssertColour(Color.Yellow, turned, 18, 1);
-            AssertColour(Color.Blue, turned, 18, 38);
-            AssertColour(Color.Red, turned, 1, 38);
+            AssertColour(topLeft, turned, 1, 1);
+            AssertColour(topRight, turned, 18, 1);
+            AssertColour(bottomRight, turned, 18, 38);
+            AssertColour(bottomLeft, turned, 1, 38);
         }
 
         [Fact]
@@ -166,13 +171,11 @@ namespace pelvimex.dvdcover.core.Tests
             // The sheet's bottom edge lies at 184 mm, 724 hundredths of an inch, and its left
             // edge at 0: both are dashed gray lines.
             int bottom = (int)(184 * 3.937008f);
-            Assert.Contains(Enumerable(page.Width, x => page.GetPixel(x, bottom)), c => c.ToArgb() == Color.DarkGray.ToArgb());
-            Assert.Contains(Enumerable(page.Width, x => page.GetPixel(x, bottom)), c => c.ToArgb() != Color.DarkGray.ToArgb());
-            Assert.Contains(Enumerable(bottom, y => page.GetPixel(0, y)), c => c.ToArgb() == Color.DarkGray.ToArgb());
-            Assert.Contains(Enumerable(bottom, y => page.GetPixel(0, y)), c => c.ToArgb() != Color.DarkGray.ToArgb());
+            AssertDashed(Pixels(page.Width, x => page.GetPixel(x, bottom)));
+            AssertDashed(Pixels(bottom, y => page.GetPixel(0, y)));
         }
 
-        private static Color[] Enumerable(int count, Func<int, Color> pixel)
+        private static Color[] Pixels(int count, Func<int, Color> pixel)
         {
             Color[] pixels = new Color[count];
             for (int i = 0; i < count; i++)
@@ -180,6 +183,15 @@ namespace pelvimex.dvdcover.core.Tests
                 pixels[i] = pixel(i);
             }
             return pixels;
+        }
+
+        /// <summary>
+        /// A dashed gray line has both dark gray pixels and others along it.
+        /// </summary>
+        private static void AssertDashed(Color[] line)
+        {
+            Assert.Contains(line, c => c.ToArgb() == Color.DarkGray.ToArgb());
+            Assert.Contains(line, c => c.ToArgb() != Color.DarkGray.ToArgb());
         }
     }
 }
