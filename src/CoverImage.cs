@@ -61,14 +61,17 @@ namespace pelvimex.dvdcover.core
 
         /// <summary>
         /// Always crops from the image currently shown, then notifies listeners with the new
-        /// result.
+        /// result and frees the previous crop.
         /// </summary>
         public void Resize(IResizeStyle style)
         {
+            Bitmap previous = mTransformedImage;
             style.Resize(Image, this.Part.AspectRatio, out mTransformedImage);
             mIsTransformed = true;
 
             EventTrigger<ImageChangedEventArgs>.Invoke(OnImageChanged, this, new ImageChangedEventArgs(Image)); 
+            if (previous != null)
+                previous.Dispose();
         }
 
         /// <summary>
@@ -81,11 +84,14 @@ namespace pelvimex.dvdcover.core
         }
 
         /// <summary>
-        /// Disposes only the bitmap currently shown.
+        /// Disposes the original and the cropped bitmap, where there are any.
         /// </summary>
         public void Dispose()
         {
-            Image.Dispose();
+            if (mOriginalImage != null)
+                mOriginalImage.Dispose();
+            if (mTransformedImage != null)
+                mTransformedImage.Dispose();
         }
     }
 }

@@ -33,10 +33,12 @@ namespace pelvimex.dvdcover.core
 
         #region operations
         /// <summary>
-        /// Subscribes to the new image's changes; a previous image stays subscribed.
+        /// Subscribes to the new image's changes; a previous image is unsubscribed.
         /// </summary>
         public void Fill(CoverImage image)
         {
+            if (mImage != null)
+                mImage.OnImageChanged -= OnImageChanged;
             mImage = image;
             mImage.OnImageChanged +=OnImageChanged;
             EventTrigger<PartImageChangedEventArgs>.Invoke(OnPartImageChanged, this, new PartImageChangedEventArgs(mImage));
@@ -52,6 +54,8 @@ namespace pelvimex.dvdcover.core
         /// </summary>
         public void Clear()
         {
+            if (mImage != null)
+                mImage.OnImageChanged -= OnImageChanged;
             mImage = null;
             EventTrigger<PartImageChangedEventArgs>.Invoke(OnPartImageChanged, this, new PartImageChangedEventArgs(mImage)); 
         }

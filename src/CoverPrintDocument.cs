@@ -98,12 +98,13 @@ namespace pelvimex.dvdcover.core
                 endPoint.X *= scalingFactor;
                 endPoint.Y *= scalingFactor;
 
-                // A new dashed gray pen of width 1 is made for every line.
+                // A new dashed gray pen of width 1 is made and freed for every line.
                 Pen p = new Pen(Brushes.DarkGray);
                 p.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 p.Width = 1;
 
                 graph.DrawLine(p, startPoint, endPoint);
+                p.Dispose();
             }
         }
     }

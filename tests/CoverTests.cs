@@ -96,6 +96,7 @@ namespace pelvimex.dvdcover.core.Tests
             part.OnPartImageChanged += (sender, e) => partEvents++;
 
             image.Resize(new CenterResizeStyle());
+            Bitmap cropped = image.Image;
             Assert.Equal(new Size(750, 500), image.Image.Size);
             Assert.Same(image.Image, shown);
             Assert.Equal(1, partEvents);
@@ -105,6 +106,12 @@ namespace pelvimex.dvdcover.core.Tests
             image.ResetTransform();
             Assert.Same(original, image.Image);
             Assert.Same(original, shown);
+
+            // Disposing frees the crop too, and an image made without a bitmap has none to free.
+            image.Dispose();
+            Assert.Throws<ArgumentException>(() => cropped.Width);
+            Assert.Throws<ArgumentException>(() => original.Width);
+            new CoverImage(part).Dispose();
         }
 
         [Fact]

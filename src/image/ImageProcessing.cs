@@ -23,6 +23,7 @@ namespace pelvimex.dvdcover.core.image
             g.TranslateTransform(-source.Width / 2f, -source.Height / 2f);
             g.DrawImage(source, new Point(0, 0));
             g.Dispose();
+            source.Dispose();
         }
 
         /// <summary>
