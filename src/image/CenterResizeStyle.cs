@@ -13,7 +13,7 @@ namespace pelvimex.dvdcover.core.image
         public void Resize(Bitmap sourceImage, float aspectRatio, out Bitmap destinationImage)
         {
             Size newDimensions = ImageProcessing.CalculateNewDimensions(sourceImage, aspectRatio);
-            destinationImage = ImageProcessing.CenterExctractImage(sourceImage, newDimensions);
+            destinationImage = ImageProcessing.CenterExtractImage(sourceImage, newDimensions);
         }
     }
 }

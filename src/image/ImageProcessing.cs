@@ -90,7 +90,7 @@ namespace pelvimex.dvdcover.core.image
         /// Copies the centred rectangle of the given size out of the source; odd leftovers round
         /// the offset down.
         /// </summary>
-        public static Bitmap CenterExctractImage(Bitmap sourceImage, Size newDimensions)
+        public static Bitmap CenterExtractImage(Bitmap sourceImage, Size newDimensions)
         {
             int x = 0, y = 0;
             y = (sourceImage.Height - newDimensions.Height) / 2;
