@@ -35,8 +35,7 @@ namespace pelvimex.dvdcover.core
             // Returns a copy, so changing the returned dictionary does not change the parts.
             get
             {
-                Dictionary<string, T> returnDict = new Dictionary<string, T>(mPart);
-                return returnDict;
+                return new Dictionary<string, T>(mPart);
             }
             set
             {

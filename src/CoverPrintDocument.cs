@@ -74,13 +74,12 @@ namespace pelvimex.dvdcover.core
             // the pictures.
             foreach (KeyValuePair<string, CoverPart> p in mCover.Parts)
             {
-                PointF pntf = p.Value.Location;
                 // Positions are truncated to whole units, so each edge can be off by up to one
                 // hundredth of an inch.
-                rect = new Rectangle(new Point((int)(pntf.X * scalingFactor),
+                rect = new Rectangle(new Point((int)(p.Value.Location.X * scalingFactor),
                                                (int)(p.Value.Location.Y * scalingFactor)), 
-                                     new Size((int)((p.Value.Width) * scalingFactor), 
-                                              (int)((p.Value.Height) * scalingFactor)));
+                                     new Size((int)(p.Value.Width * scalingFactor), 
+                                              (int)(p.Value.Height * scalingFactor)));
                 
                 // Parts without an image are left blank.
                 if (p.Value.Image != null)

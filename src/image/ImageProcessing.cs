@@ -32,9 +32,9 @@ namespace pelvimex.dvdcover.core.image
         /// </summary>
         public static Size CalculateNewDimensions(Bitmap sourceImage, float aspectRatio)
         {
-            int newHeight = sourceImage.Height; ;
+            int newHeight = sourceImage.Height;
             int newWidth = sourceImage.Width;
-            float sourceAspectRatio = (float)sourceImage.Width / (float)sourceImage.Height;
+            float sourceAspectRatio = (float)sourceImage.Width / sourceImage.Height;
 
             // Both branches use the same rule; a matching ratio keeps the full size.
             if (aspectRatio > 1)
@@ -92,14 +92,10 @@ namespace pelvimex.dvdcover.core.image
         /// </summary>
         public static Bitmap CenterExtractImage(Bitmap sourceImage, Size newDimensions)
         {
-            int x = 0, y = 0;
-            y = (sourceImage.Height - newDimensions.Height) / 2;
-            x = (sourceImage.Width - newDimensions.Width) / 2;
+            int y = (sourceImage.Height - newDimensions.Height) / 2;
+            int x = (sourceImage.Width - newDimensions.Width) / 2;
 
-
-            Size sr = newDimensions;
-            Point loc = new Point(x, y);
-            Rectangle srcRect = new Rectangle(loc, sr);
+            Rectangle srcRect = new Rectangle(new Point(x, y), newDimensions);
             Bitmap destinationImage = new Bitmap(newDimensions.Width, newDimensions.Height);
 
             Graphics g = Graphics.FromImage(destinationImage);
