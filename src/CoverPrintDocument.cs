@@ -98,12 +98,12 @@ namespace pelvimex.dvdcover.core
                 endPoint.Y *= scalingFactor;
 
                 // A new dashed gray pen of width 1 is made and freed for every line.
-                Pen p = new Pen(Brushes.DarkGray);
-                p.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                p.Width = 1;
+                Pen pen = new Pen(Brushes.DarkGray);
+                pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                pen.Width = 1;
 
-                graph.DrawLine(p, startPoint, endPoint);
-                p.Dispose();
+                graph.DrawLine(pen, startPoint, endPoint);
+                pen.Dispose();
             }
         }
     }
